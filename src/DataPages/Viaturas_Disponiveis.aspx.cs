@@ -11,7 +11,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using Telerik.Web.UI;
 using zentatro;
-using zentatro.DataAccess;
 using COMPONENTS;
 using COMPONENTS.Data;
 using COMPONENTS.CommonControls;
@@ -196,13 +195,13 @@ namespace zentatro.DataPages
         }
         public override GeneralDataProviderItem LoadItemFromControl(bool EnableValidation) {
             GeneralDataProviderItem Item = PageProvider.GetDataProviderItem(DataProvider);
-            if (PageState == FormStateEnum.NORMAL)
+            if (PageState == FormStateEnum.Normal)
             {
-                Item = PageProvider.MainProvider.DataProvider.SelectItem(PageNumber, FormPositioningEnum.CURRENT_INDEX);
+                Item = PageProvider.MainProvider.DataProvider.SelectItem(PageNumber, FormPositioningEnum.Current);
             }
             if (EnableValidation) {
                 InitializeAlias(Item);
-                if (PageState == FormStateEnum.INSERT)
+                if (PageState == FormStateEnum.Insert)
                 {
                     FillAuxiliarTables();
                 }
@@ -225,7 +224,7 @@ namespace zentatro.DataPages
         }
         public override void ClearFields(bool ShouldClearFields)
         {
-            if (!PageInsert && PageState == FormStateEnum.NORMAL)
+            if (!PageInsert && PageState == FormStateEnum.Normal)
                 DisableEnableContros(false);
             else
                 DisableEnableContros(true);
@@ -394,7 +393,7 @@ namespace zentatro.DataPages
                 }
                 IndexOf = eventTarget.LastIndexOf("$");
                 if (eventTarget.StartsWith("Repeater1$") && IndexOf != -1){
-                    PageShow(FormPositioningEnum.CURRENT_INDEX);
+                    PageShow(FormPositioningEnum.Current);
                     string source = eventTarget.Substring(0, IndexOf);
                     while (source.Count(c => c.Equals('$')) > 1)
                         source = source.Substring(0, source.LastIndexOf("$"));

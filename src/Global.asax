@@ -1,0 +1,1 @@
+<%@ Application Language="C#" ClassName="GlobalApplication" Inherits="ASP.global_asax" %>
