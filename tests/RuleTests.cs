@@ -44,6 +44,15 @@ namespace zentatro.Tests
             Assert.Equal("01/03/2026", Mask.ApplyMask("01/03/2026 08:30:00", "dd/MM/yyyy", "TEXT"));
         }
 
+        [Fact]
+        public void DateFieldFormatsTheDateItIsGivenAndNothingForNoDate()
+        {
+            Assert.Equal("02/03/2026 08:30:05", new DateField("", new DateTime(2026, 3, 2, 8, 30, 5).ToString()).GetFormattedValue("dd/MM/yyyy HH:mm:ss"));
+            Assert.Equal("2026-03-02", new DateField("", "02/03/2026").GetFormattedValue("yyyy-MM-dd"));
+            Assert.Equal("", new DateField("", "").GetFormattedValue("dd/MM/yyyy"));
+            Assert.Equal("", new DateField("", "amanhã").GetFormattedValue("dd/MM/yyyy"));
+        }
+
         private static Panel Pager()
         {
             Page page = new Page();

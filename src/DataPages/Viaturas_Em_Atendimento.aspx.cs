@@ -170,7 +170,7 @@ namespace zentatro.DataPages {
             }
             else {
                 try {
-                    ((COMPONENTS.Data.RecordDataProviderBase)(((zentatro.DataProviders.GeneralListControlProvider)(this.PageProvider.Repeater1RepeaterProvider)).DataProvider)).FiltroAtual = (this.Dao.PoeColAspas("VIA_PLACA") + (" LIKE " + this.Dao.ToSql(("%" + (this.PesquisaValorField + "%")), COMPONENTS.Data.FieldType.TextField)));
+                    ((COMPONENTS.Data.RecordDataProviderBase)(((zentatro.DataProviders.GeneralListControlProvider)(this.PageProvider.Repeater1RepeaterProvider)).DataProvider)).FiltroAtual = (this.Dao.PoeColAspas("VIA_PLACA") + (" LIKE " + this.Dao.ToSql(("%" + (this.PesquisaValorField + "%")), COMPONENTS.Data.FieldType.Text)));
                 }
                 catch (System.Exception) {
                     ((COMPONENTS.Data.RecordDataProviderBase)(((zentatro.DataProviders.GeneralListControlProvider)(this.PageProvider.Repeater1RepeaterProvider)).DataProvider)).FiltroAtual = "1 = 2";
@@ -291,7 +291,7 @@ namespace zentatro.DataPages {
         }
 
         public override void UpdateItemFromControl(zentatro.DataProviders.GeneralDataProviderItem Item) {
-            if(((this.PageState != FormStateEnum.WaitingAction) 
+            if(((this.PageState != FormStateEnum.Normal) 
                         && this.IsPostBack)) {
             }
             this.InitializeAlias(Item);
@@ -299,7 +299,7 @@ namespace zentatro.DataPages {
 
         public override zentatro.DataProviders.GeneralDataProviderItem LoadItemFromControl(bool EnableValidation) {
             zentatro.DataProviders.GeneralDataProviderItem __Item = this.PageProvider.GetDataProviderItem(this.DataProvider);
-            if((this.PageState != FormStateEnum.WaitingAction)) {
+            if((this.PageState != FormStateEnum.Normal)) {
             }
             else {
                 __Item = this.PageProvider.MainProvider.DataProvider.SelectItem(this.PageNumber, zentatro.DataProviders.FormPositioningEnum.Current);
@@ -331,7 +331,7 @@ namespace zentatro.DataPages {
             if((ShouldClearFields == true)) {
             }
             if(((this.PageInsert == false) 
-                        && (this.PageState == FormStateEnum.WaitingAction))) {
+                        && (this.PageState == FormStateEnum.Normal))) {
                 this.DisableEnableContros(false);
             }
             else {
