@@ -79,8 +79,8 @@ namespace zentatro.Tests
             }
             foreach (Match select in Regex.Matches(Html, "<select[^>]*name=\"([^\"]*)\"[^>]*>(.*?)</select>", RegexOptions.Singleline))
             {
-                Match selected = Regex.Match(select.Groups[2].Value, "<option[^>]*selected[^>]*value=\"([^\"]*)\"|<option selected=\"selected\" value=\"([^\"]*)\"");
-                if (selected.Success) fields[WebUtility.HtmlDecode(select.Groups[1].Value)] = WebUtility.HtmlDecode(selected.Groups[1].Value + selected.Groups[2].Value);
+                Match selected = Regex.Match(select.Groups[2].Value, "<option[^>]*selected[^>]*value=\"([^\"]*)\"");
+                if (selected.Success) fields[WebUtility.HtmlDecode(select.Groups[1].Value)] = WebUtility.HtmlDecode(selected.Groups[1].Value);
             }
             return fields;
         }
@@ -100,6 +100,19 @@ namespace zentatro.Tests
             for (int i = 0; i < namesAndValues.Length; i += 2) fields[namesAndValues[i]] = namesAndValues[i + 1];
             Answer(client.PostAsync(url, new FormUrlEncodedContent(fields)).Result);
             return this;
+        }
+
+        /// <summary>The cells' texts of a grid's data rows.</summary>
+        public List<List<string>> GridRows(string grid)
+        {
+            return Regex.Matches(Html, "<tr id=\"" + grid + "_Item\\d+\">(.*?)</tr>", RegexOptions.Singleline).Cast<Match>()
+                .Select(row => Regex.Matches(row.Groups[1].Value, "<td[^>]*>(.*?)</td>", RegexOptions.Singleline).Cast<Match>()
+                    .Select(cell => WebUtility.HtmlDecode(Regex.Replace(cell.Groups[1].Value, "<[^>]*>", "")).Trim()).ToList()).ToList();
+        }
+
+        public string Error
+        {
+            get { return WebUtility.HtmlDecode(Regex.Match(Html, "<span id=\"labError\"[^>]*>(.*?)</span>").Groups[1].Value); }
         }
 
         /// <summary>The texts of the elements whose id matches the pattern, in page order.</summary>

@@ -13,15 +13,11 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 // Adicionado Telerik.Web.UI
 using Telerik.Web.UI;
-using COMPONENTS.WebUICommons;
 using COMPONENTS.Data;
 using zentatro;
-using zentatro.Functions;
 // Adicionado Namespace do Projeto
 using zentatro.DataPages;
-using zentatro.DataBases;
 using zentatro.DataProviders;
-using zentatro.DataSources;
 
 namespace zentatro.DataPages
 {
@@ -586,7 +582,7 @@ namespace zentatro.DataPages
                 case "Memo":
                     return FieldType.Memo;
                 default:
-                    return FieldType.Varchar;
+                    return FieldType.Text;
             }
         }
 
@@ -711,7 +707,7 @@ namespace zentatro.DataPages
 
             // Start loading the data and associating the DataSource with the GridDataSource
 
-            Grid.DataSource = GetGridProvider(Grid).DataProvider.SelectItems(Grid.CurrentPageIndex, Grid.PageSize, ref rowCount);
+            Grid.DataSource = GetGridProvider(Grid).DataProvider.SelectItems(Grid.CurrentPageIndex, Grid.PageSize, out rowCount);
 
             Grid.VirtualItemCount = rowCount;
 

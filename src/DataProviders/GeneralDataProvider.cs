@@ -13,7 +13,14 @@ namespace zentatro.DataProviders
         {
         }
 
-        public GeneralDataProviderItem Item { get; set; }
+        private GeneralDataProviderItem item;
+
+        /// <summary>The current record; a new, empty one where none is selected.</summary>
+        public GeneralDataProviderItem Item
+        {
+            get { return item ?? (item = new GeneralDataProviderItem(CreateItemFields())); }
+            set { item = value; }
+        }
 
         /// <summary>Position of Item among the records (from 1; 0 when there is none).</summary>
         public int PageNumber { get; private set; }

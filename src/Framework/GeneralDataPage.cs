@@ -1,4 +1,6 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.Linq;
 using System.Web;
 using System.Web.UI;
@@ -15,6 +17,14 @@ namespace zentatro
         Normal,
         Insert,
         Update
+    }
+
+    /// <summary>What the page lets its grids do.</summary>
+    public class FormOperations
+    {
+        public bool AllowInsert { get; set; }
+        public bool AllowUpdate { get; set; }
+        public bool AllowDelete { get; set; }
     }
 
     /// <summary>
@@ -97,6 +107,63 @@ namespace zentatro
         {
         }
 
+        public FormOperations PageOperations
+        {
+            get { return new FormOperations { AllowInsert = CanInsert, AllowUpdate = CanEdit, AllowDelete = CanDelete }; }
+        }
+
+        public virtual GeneralGridProvider GetGridProvider(RadGrid Grid)
+        {
+            return null;
+        }
+
+        public virtual GeneralDataProviderItem LoadItemFromGridControl(bool EnableValidation, string GridId)
+        {
+            return null;
+        }
+
+        /// <summary>Shows or hides the grids' insert, edit and delete buttons by PageOperations.</summary>
+        public virtual void setGridPerm()
+        {
+        }
+
+        public virtual void GridRebind()
+        {
+        }
+
+        /// <summary>Closes the grids' edited and new rows when the page moves to another record.</summary>
+        public virtual void RefreshOnNavigation()
+        {
+        }
+
+        /// <summary>Deletes the records of the grids that belong to the page's record; these pages have none.</summary>
+        public virtual void DeleteChildItens()
+        {
+        }
+
+        /// <summary>The values a new grid record takes, beyond those of its row (none: no grid here relates to the page's record).</summary>
+        public virtual Hashtable DefineGridInsertValues(string GridId, Hashtable Values)
+        {
+            return Values;
+        }
+
+        /// <summary>After a page has set up an edited grid row: Enter moves from field to field.</summary>
+        public void GridItemCreatedFinished(object sender, GridItemEventArgs e)
+        {
+            foreach (TextBox box in Descendants(e.Item).OfType<TextBox>()) Utility.SetControlTabOnEnter(box);
+        }
+
+        private static IEnumerable<Control> Descendants(Control Parent)
+        {
+            return Parent.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(Descendants(child)));
+        }
+
+        /// <summary>Sends the browser to the first target.</summary>
+        public void PageNavigate(string[] Targets)
+        {
+            Response.Redirect(Targets[0], false);
+        }
+
         /// <summary>Fills the lookup tables of an insert; these pages have none.</summary>
         public virtual void FillAuxiliarTables()
         {
@@ -120,7 +187,8 @@ namespace zentatro
             if (!IsPostBack) PageShow(FormPositioningEnum.First);
             DefineStartScripts();
             base.OnLoad(e);
-            UpdateItemFromControl(DataProvider.Item ?? new GeneralDataProviderItem(DataProvider.CreateItemFields()));
+            UpdateItemFromControl(DataProvider.Item);
+            setGridPerm();
         }
 
         protected override void OnPreRender(EventArgs e)
@@ -153,6 +221,11 @@ namespace zentatro
             GeneralDataProviderItem item = DataProvider.SelectItem(PageNumber, Position);
             PageNumber = DataProvider.PageNumber;
             if (ResetLists) ResetRepeaterList();
+            if (RefreshGrids)
+            {
+                RefreshOnNavigation();
+                GridRebind();
+            }
             if (!ShowContent) return;
             ClearFields(false);
             DefinePageContent(item);
