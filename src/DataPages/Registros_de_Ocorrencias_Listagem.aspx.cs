@@ -115,7 +115,7 @@ namespace zentatro.DataPages
        }
        else
        {
-          Item = PageProvider.MainProvider.DataProvider.SelectItem(PageNumber, FormPositioningEnum.CurrentItem);
+          Item = PageProvider.MainProvider.DataProvider.SelectItem(PageNumber, FormPositioningEnum.Current);
        }
        if (EnableValidation)
        {
@@ -692,7 +692,7 @@ namespace zentatro.DataPages
         {
            Grid.DataSource = null;
            Grid.Rebind();
-           PageShow(FormPositioningEnum.CurrentItem, true, false, false);
+           PageShow(FormPositioningEnum.Current, true, false, false);
         }
      }
 
@@ -709,7 +709,7 @@ namespace zentatro.DataPages
           e.Canceled = true;
           PageErrors.Add(GetGridProvider(Grid).PageErrors);
         }
-        else PageShow(FormPositioningEnum.CurrentItem, true, false, false);
+        else PageShow(FormPositioningEnum.Current, true, false, false);
      }
 
      protected void Grid_DeleteCommand(object source, GridCommandEventArgs e)
@@ -721,7 +721,7 @@ namespace zentatro.DataPages
           e.Canceled = true;
           PageErrors.Add(GetGridProvider(Grid).PageErrors);
         }
-        else PageShow(FormPositioningEnum.CurrentItem, true, false, false);
+        else PageShow(FormPositioningEnum.Current, true, false, false);
      }
 
      public override void DeleteChildItens()

@@ -37,6 +37,7 @@ function InitializeClient() {
         fields[i].onkeypress = function (e) { return e.key.length > 1 || /\d/.test(e.key); };
 }
 
-// The pages' own client validation (the grids' validationEngine) is set up where they emit it.
+// Validates the page's fields in the browser (their data-validation-engine rules), where the page loads jQuery's validationEngine.
 function RegisterClientValidateScript() {
+    if (window.jQuery && jQuery.fn.validationEngine) jQuery(document.forms[0]).validationEngine();
 }

@@ -386,14 +386,14 @@ namespace Telerik.Web.UI
             List<Control> controls = new List<Control> { new Label { ID = "ChangePageSizeLabel", Text = "Tamanho da página: " }, pageSizes };
             controls.Add(new LiteralControl(" Página " + (CurrentPageIndex + 1) + " de " + pageCount + ": "));
             for (int page = 0; AllowPaging && page < pageCount; page++)
-                controls.Add(new LinkButton
+                controls.AddRange(new Control[] { new LiteralControl(" "), new LinkButton
                 {
                     ID = "Page" + page,
                     Text = (page + 1).ToString(CultureInfo.InvariantCulture),
                     CommandName = PageCommandName,
                     CommandArgument = page.ToString(CultureInfo.InvariantCulture),
                     Enabled = page != CurrentPageIndex
-                });
+                } });
             return (GridPagerItem)SpanningItem(new GridPagerItem { ID = "Pager" }, controls.ToArray());
         }
 
