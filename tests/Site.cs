@@ -98,7 +98,8 @@ namespace zentatro.Tests
             fields["__EVENTTARGET"] = target;
             fields["__EVENTARGUMENT"] = argument;
             for (int i = 0; i < namesAndValues.Length; i += 2) fields[namesAndValues[i]] = namesAndValues[i + 1];
-            Answer(client.PostAsync(url, new FormUrlEncodedContent(fields)).Result);
+            string form = string.Join("&", fields.Select(f => WebUtility.UrlEncode(f.Key) + "=" + WebUtility.UrlEncode(f.Value)));
+            Answer(client.PostAsync(url, new StringContent(form, System.Text.Encoding.UTF8, "application/x-www-form-urlencoded")).Result);
             return this;
         }
 

@@ -226,7 +226,7 @@ namespace zentatro.DataPages
         /// </summary>
         public override void UpdateItemFromControl(GeneralDataProviderItem Item)
         {
-            if ((PageState != FormStateEnum.Browse) && (IsPostBack == true))
+            if ((PageState != FormStateEnum.Normal) && (IsPostBack == true))
             {
             }
 
@@ -238,7 +238,7 @@ namespace zentatro.DataPages
         public override GeneralDataProviderItem LoadItemFromControl(bool EnableValidation)
         {
             GeneralDataProviderItem Item = PageProvider.GetDataProviderItem(DataProvider);
-            if (PageState != FormStateEnum.Browse)
+            if (PageState != FormStateEnum.Normal)
             {
             }
             else
@@ -248,7 +248,7 @@ namespace zentatro.DataPages
             if (EnableValidation == true)
             {
                 this.InitializeAlias(Item);
-                if (PageState == FormStateEnum.Edit)
+                if (PageState == FormStateEnum.Update)
                 {
                     this.FillAuxiliarTables();
                 }
@@ -285,7 +285,7 @@ namespace zentatro.DataPages
             if (ShouldClearFields == true)
             {
             }
-            if ((PageInsert == false) && (PageState == FormStateEnum.Browse))
+            if ((PageInsert == false) && (PageState == FormStateEnum.Normal))
                 DisableEnableContros(false);
             else
                 DisableEnableContros(true);
@@ -875,9 +875,9 @@ namespace zentatro.DataPages
                     FieldBase Field = Provider.DataProvider.GetFieldByName(Fields, s);
                     var type = Field != null ? Field.FieldType : FieldType.Text;
                     if (Provider.DataProvider.Item.GetFieldAliasByFieldName(s) != "")
-                        Filter += string.Format("[{0}] = {1} AND ", s, Dao.ToSql(Values[Provider.DataProvider.Item.GetFieldAliasByFieldName(s)].ToString(), type));
+                        Filter += string.Format("{0} = {1} AND ", Dao.PoeColAspas(s), Dao.ToSql(Values[Provider.DataProvider.Item.GetFieldAliasByFieldName(s)].ToString(), type));
                     else
-                        Filter += string.Format("[{0}] = {1} AND ", s, Dao.ToSql(Values[s].ToString(), type));
+                        Filter += string.Format("{0} = {1} AND ", Dao.PoeColAspas(s), Dao.ToSql(Values[s].ToString(), type));
                 }
                 if (Filter.Length > 0)
                 {
@@ -999,9 +999,9 @@ namespace zentatro.DataPages
                     FieldBase Field = Provider.DataProvider.GetFieldByName(Fields, s);
                     var type = Field != null ? Field.FieldType : FieldType.Text;
                     if (Provider.DataProvider.Item.GetFieldAliasByFieldName(s) != "")
-                        Filter += string.Format("[{0}] = {1} AND ", s, Dao.ToSql(Values[Provider.DataProvider.Item.GetFieldAliasByFieldName(s)].ToString(), type));
+                        Filter += string.Format("{0} = {1} AND ", Dao.PoeColAspas(s), Dao.ToSql(Values[Provider.DataProvider.Item.GetFieldAliasByFieldName(s)].ToString(), type));
                     else
-                        Filter += string.Format("[{0}] = {1} AND ", s, Dao.ToSql(Values[s].ToString(), type));
+                        Filter += string.Format("{0} = {1} AND ", Dao.PoeColAspas(s), Dao.ToSql(Values[s].ToString(), type));
                 }
                 if (Filter.Length > 0)
                 {
@@ -1060,16 +1060,16 @@ namespace zentatro.DataPages
             switch (dataType)
             {
                 case "Binary":
-                    return FieldType.Image;
+                    return FieldType.Binary;
                 case "Boolean":
                     return FieldType.Boolean;
                 case "DateTime":
                     return FieldType.DateTime;
                 case "Decimal":
                 case "Double":
-                    return FieldType.Money;
+                    return FieldType.Float;
                 case "Int32":
-                    return FieldType.Int32;
+                    return FieldType.Integer;
                 case "Long":
                 case "Int64":
                     return FieldType.Long;

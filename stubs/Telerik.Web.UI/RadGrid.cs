@@ -198,7 +198,11 @@ namespace Telerik.Web.UI
 
         public bool AllowFilteringByColumn { get; set; }
 
-        public int VirtualItemCount { get; set; }
+        public int VirtualItemCount
+        {
+            get { return ViewState["VirtualItemCount"] == null ? 0 : (int)ViewState["VirtualItemCount"]; }
+            set { ViewState["VirtualItemCount"] = value; }
+        }
 
         public object DataSource { get; set; }
 
@@ -247,6 +251,7 @@ namespace Telerik.Web.UI
             ViewState["Filters"] = filtered.Count == 0 ? null : string.Join("\n", filtered.Select(c => c.UniqueName + "\t" + c.CurrentFilterFunction + "\t" + c.CurrentFilterValue));
             GridSortExpression sort = masterTableView.SortExpressions.FirstOrDefault();
             ViewState["Sort"] = sort == null ? null : sort.FieldName + "\t" + sort.SortOrder;
+            ViewState["Rows"] = Rows == null ? null : Pack(Rows.ToTable());
             return base.SaveViewState();
         }
 
@@ -258,10 +263,33 @@ namespace Telerik.Web.UI
             bindings++;
         }
 
+        /// <summary>After a postback the rows are made again from the data they showed.</summary>
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
-            if (bindings == 0) Rebind();
+            if (bindings > 0) return;
+            if (DataSource == null && ViewState["Rows"] != null) DataSource = Unpack((object[])ViewState["Rows"]);
+            Rebind();
+        }
+
+        /// <summary>The shown rows as the view state keeps them: column names, column types, values.</summary>
+        private static object[] Pack(DataTable rows)
+        {
+            return new object[]
+            {
+                rows.Columns.Cast<DataColumn>().Select(c => c.ColumnName).ToArray(),
+                rows.Columns.Cast<DataColumn>().Select(c => c.DataType.FullName).ToArray(),
+                rows.Rows.Cast<DataRow>().Select(r => r.ItemArray.Select(v => v is DBNull ? null : v).ToArray()).ToArray()
+            };
+        }
+
+        private static DataTable Unpack(object[] packed)
+        {
+            DataTable rows = new DataTable();
+            string[] names = (string[])packed[0], types = (string[])packed[1];
+            for (int i = 0; i < names.Length; i++) rows.Columns.Add(names[i], Type.GetType(types[i]));
+            foreach (object[] values in (object[][])packed[2]) rows.Rows.Add(values.Select(v => v ?? DBNull.Value).ToArray());
+            return rows;
         }
 
         protected override void OnPreRender(EventArgs e)
@@ -366,11 +394,13 @@ namespace Telerik.Web.UI
                 GridEditableColumn editable = column as GridEditableColumn;
                 if (editable != null)
                 {
-                    cell.Controls.Add(new TextBox { ID = column.UniqueName + "_FilterValue", Text = column.CurrentFilterValue });
+                    TextBox value = new TextBox { ID = column.UniqueName + "_FilterValue", Text = column.CurrentFilterValue, AutoPostBack = true };
                     DropDownList functions = new DropDownList { ID = column.UniqueName + "_FilterFunction", AutoPostBack = true };
                     foreach (RadMenuItem function in filterMenu.Items) functions.Items.Add(new ListItem(function.Text, function.Value));
                     functions.SelectedValue = column.CurrentFilterFunction.ToString();
-                    functions.SelectedIndexChanged += (sender, e) => Filter(editable, filters, ((DropDownList)sender).SelectedValue);
+                    value.TextChanged += (sender, e) => Filter(editable, value.Text, functions.SelectedValue);
+                    functions.SelectedIndexChanged += (sender, e) => Filter(editable, value.Text, functions.SelectedValue);
+                    cell.Controls.Add(value);
                     cell.Controls.Add(functions);
                 }
                 filters.Cells.Add(cell);
@@ -397,10 +427,12 @@ namespace Telerik.Web.UI
             return (GridPagerItem)SpanningItem(new GridPagerItem { ID = "Pager" }, controls.ToArray());
         }
 
-        private void Filter(GridEditableColumn column, GridItem filters, string function)
+        /// <summary>A filter's value or function changed: ItemCommand "Filter" with Pair(function, column), then the rows again.</summary>
+        private void Filter(GridEditableColumn column, string value, string function)
         {
-            column.CurrentFilterValue = ((TextBox)filters.FindControl(column.UniqueName + "_FilterValue")).Text;
-            GridCommandEventArgs e = new GridCommandEventArgs(filters, FilterCommandName, new Pair(function, column.UniqueName));
+            if (column.CurrentFilterValue == value && column.CurrentFilterFunction.ToString() == function) return;
+            column.CurrentFilterValue = value;
+            GridCommandEventArgs e = new GridCommandEventArgs(table.Rows.OfType<GridItem>().First(item => item.ID == "Filter"), FilterCommandName, new Pair(function, column.UniqueName));
             if (ItemCommand != null) ItemCommand(this, e);
             if (e.Canceled) return;
             CurrentPageIndex = 0;
