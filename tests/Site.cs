@@ -103,6 +103,26 @@ namespace zentatro.Tests
             return this;
         }
 
+        /// <summary>Posts the form by a submit button, with a file chosen in a file field and some fields changed.</summary>
+        public WebForm Submit(string button, string fileField = null, byte[] file = null, params string[] namesAndValues)
+        {
+            Dictionary<string, string> fields = Fields();
+            fields["__EVENTTARGET"] = "";
+            fields[button] = button;
+            for (int i = 0; i < namesAndValues.Length; i += 2) fields[namesAndValues[i]] = namesAndValues[i + 1];
+            MultipartFormDataContent form = new MultipartFormDataContent();
+            foreach (KeyValuePair<string, string> field in fields) form.Add(new StringContent(field.Value), field.Key);
+            if (file != null) form.Add(new ByteArrayContent(file), fileField, "foto.png");
+            Answer(client.PostAsync(url, form).Result);
+            return this;
+        }
+
+        /// <summary>Another address of the site, asked in this browser's session.</summary>
+        public HttpResponseMessage Get(string path)
+        {
+            return client.GetAsync(new Uri(new Uri(url), path)).Result;
+        }
+
         /// <summary>The cells' texts of a grid's data rows.</summary>
         public List<List<string>> GridRows(string grid)
         {

@@ -10,11 +10,7 @@ namespace zentatro.DataPages
     using System.Web.UI.WebControls;
     using gbd;
     
-    using zentatro.BusinessRules;
-    using zentatro.DataAccess;
     using zentatro.DataProviders;
-    using zentatro.Settings;
-    using zentatro.Layouts;
 
     
     // Fully Qualified classes
@@ -85,7 +81,7 @@ using Dictionary = System.Collections.Generic.Dictionary<string, object>;
             try
             {
                 if (!String.IsNullOrEmpty(ParamID))
-                    PageProvider.MainProvider.DataProvider.StartFilter = Dao.PoeColAspas("ID_INFO_CRIME") + " = " + Dao.ToSql(ParamID.ToString(), COMPONENTS.Data.FieldType.Numeric);
+                    PageProvider.MainProvider.DataProvider.StartFilter = Dao.PoeColAspas("ID_INFO_CRIME") + " = " + Dao.ToSql(ParamID.ToString(), COMPONENTS.Data.FieldType.Long);
                 else
                     PageProvider.MainProvider.DataProvider.StartFilter = "1 = 2";
             }
@@ -134,7 +130,7 @@ using Dictionary = System.Collections.Generic.Dictionary<string, object>;
         
         public override void UpdateItemFromControl(GeneralDataProviderItem Item)
         {
-            if (PageState != FormStateEnum.Browsing && IsPostBack)
+            if (PageState != FormStateEnum.Normal && IsPostBack)
             {
                 Item.SetFieldValue(Item["ID_INFO_CRIME"], RadTextBox2.Text, false);
                 Item.SetFieldValue(Item["URL"], Session[GMultiMedia1.SessionHandlerObjectName + "FileName"] == null ? "" : Session[GMultiMedia1.SessionHandlerObjectName + "FileName"]);
@@ -147,14 +143,14 @@ using Dictionary = System.Collections.Generic.Dictionary<string, object>;
         {
             GeneralDataProviderItem i = PageProvider.GetDataProviderItem(DataProvider);
             
-            if (PageState != FormStateEnum.Browsing)
+            if (PageState != FormStateEnum.Normal)
             {
                 i.SetFieldValue(i["ID_INFO_CRIME"], RadTextBox2.Text, false);
                 i.SetFieldValue(i["URL"], Session[GMultiMedia1.SessionHandlerObjectName + "FileName"] == null ? "" : Session[GMultiMedia1.SessionHandlerObjectName + "FileName"]);
             }
             else
             {
-                i = PageProvider.MainProvider.DataProvider.SelectItem(PageNumber, FormPositioningEnum.Show);
+                i = PageProvider.MainProvider.DataProvider.SelectItem(PageNumber, FormPositioningEnum.Current);
             }
             
             if (EnableValidation)
@@ -199,7 +195,7 @@ using Dictionary = System.Collections.Generic.Dictionary<string, object>;
                 RadTextBox2.Text = @"";
                 MediaHandlerHelper.PrepareMediaHandler(null, "URL28581", true, false);
             }
-            if (!PageInsert && PageState == FormStateEnum.Browsing) DisableEnableContros(false); 
+            if (!PageInsert && PageState == FormStateEnum.Normal) DisableEnableContros(false); 
             else DisableEnableContros(true);
         }
         
@@ -291,12 +287,12 @@ using Dictionary = System.Collections.Generic.Dictionary<string, object>;
         
         protected new System.Web.Profile.DefaultProfile Profile
         {
-            get { return ((System.Web.Profile.DefaultProfile)(((global::System.Web.UI.Control)(this)).Context.Profile)); }
+            get { return ((System.Web.Profile.DefaultProfile)(this.Context.Profile)); }
         }
 
         protected new ASP.global_asax ApplicationInstance
         {
-            get { return (ASP.global_asax)(((global::System.Web.UI.Control)(this)).Context.ApplicationInstance); }
+            get { return (ASP.global_asax)(this.Context.ApplicationInstance); }
         }
         public long IDField = 0;
         public long ID_INFO_CRIMEField = 0;

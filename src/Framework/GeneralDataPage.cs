@@ -232,6 +232,18 @@ namespace zentatro
             ShowFormulas();
         }
 
+        private static readonly string[] FormCommands = { "First", "Previous", "Next", "Last", "Insert", "Edit", "Save", "Cancel", "Delete" };
+
+        /// <summary>The page's command buttons (CommandName First, Previous, Next, Last, Insert, Edit, Save, Cancel or Delete) reach it here.</summary>
+        protected override bool OnBubbleEvent(object source, EventArgs args)
+        {
+            CommandEventArgs command = args as CommandEventArgs;
+            if (command == null || !FormCommands.Contains(command.CommandName)) return base.OnBubbleEvent(source, args);
+            ExecuteServerCommandRequest(command.CommandName, ((Control)source).ID, new[] { Convert.ToString(command.CommandArgument) });
+            return true;
+        }
+
+        /// <summary>The form's commands: move to a record, insert, edit, save, cancel or delete it.</summary>
         public void ExecuteLocalCommandRequest(string CommandName, string TargetName, string[] Parameters)
         {
             FormPositioningEnum position;
@@ -240,6 +252,76 @@ namespace zentatro
                 PageState = FormStateEnum.Normal;
                 PageShow(position);
             }
+            else if (CommandName == "Insert")
+            {
+                PageState = FormStateEnum.Insert;
+                ClearFields(true);
+                ShowInitialValues();
+            }
+            else if (CommandName == "Edit" && PageNumber > 0) PageEdit();
+            else if (CommandName == "Save" && PageState != FormStateEnum.Normal) SaveItem();
+            else if (CommandName == "Cancel")
+            {
+                PageState = FormStateEnum.Normal;
+                PageShow(FormPositioningEnum.Current);
+            }
+            else if (CommandName == "Delete" && PageState == FormStateEnum.Normal) DeleteItem();
+        }
+
+        /// <summary>
+        /// Stores the controls' item, a new record or the current one, in a transaction; OnCommiting runs before
+        /// it commits, OnRollbacking when it fails, and the error is shown.
+        /// </summary>
+        private void SaveItem()
+        {
+            bool inserting = PageState == FormStateEnum.Insert;
+            GeneralDataProviderItem item = LoadItemFromControl(true);
+            if (PageErrors.Count > 0) return;
+            GeneralDataProviderItem current = inserting ? null : DataProvider.SelectItem(PageNumber, FormPositioningEnum.Current);
+            if (!Transaction(() =>
+            {
+                if (inserting) DataProvider.InsertItem(item);
+                else DataProvider.UpdateItem(item, current.Fields.Values.Where(f => f.IsKey).ToDictionary(f => f.Name, f => f.GetValue()));
+                OnCommiting();
+            }, OnRollbacking)) return;
+            PageState = FormStateEnum.Normal;
+            PageShow(inserting ? FormPositioningEnum.Last : FormPositioningEnum.Current);
+        }
+
+        private void DeleteItem()
+        {
+            GeneralDataProviderItem current = DataProvider.SelectItem(PageNumber, FormPositioningEnum.Current);
+            if (current != null && Transaction(() =>
+            {
+                DeleteChildItens();
+                DataProvider.DeleteItem(current);
+            }, () => { })) PageShow(FormPositioningEnum.Current);
+        }
+
+        private bool Transaction(Action Work, Action Rollback)
+        {
+            Dao.BeginTransaction();
+            try
+            {
+                Work();
+                Dao.Commit();
+                return true;
+            }
+            catch (Exception e)
+            {
+                Dao.Rollback();
+                Rollback();
+                PageErrors.Add("Error", e.Message);
+                return false;
+            }
+        }
+
+        public virtual void OnCommiting()
+        {
+        }
+
+        public virtual void OnRollbacking()
+        {
         }
     }
 }

@@ -17,14 +17,18 @@ namespace COMPONENTS.CommonControls
     {
         private string storedFile;
 
-        public GMultiMedia() : base(HtmlTextWriterTag.Div)
+        public GMultiMedia() : base(HtmlTextWriterTag.Span)
         {
             SaveAsFile = true;
         }
 
         public string SessionHandlerObjectName { get; set; }
 
-        public bool Disabled { get; set; }
+        public bool Disabled
+        {
+            get { return ViewState["Disabled"] != null && (bool)ViewState["Disabled"]; }
+            set { ViewState["Disabled"] = value; }
+        }
 
         /// <summary>The record holds the file's name (the file itself is in the media folder).</summary>
         public bool SaveAsFile { get; set; }
