@@ -84,7 +84,8 @@ namespace zentatro.DataProviders
             Item = rows.Rows.Count > 0 ? CreateItem(rows.Rows[0]) : null;
         }
 
-        private static Dictionary<string, object> KeysOf(GeneralDataProviderItem Item)
+        /// <summary>The item's key columns and their values.</summary>
+        public static Dictionary<string, object> KeysOf(GeneralDataProviderItem Item)
         {
             return Item.Fields.Values.Where(f => f.IsKey).ToDictionary(f => f.Name, f => f.GetValue());
         }

@@ -282,7 +282,7 @@ namespace zentatro
             if (!Transaction(() =>
             {
                 if (inserting) DataProvider.InsertItem(item);
-                else DataProvider.UpdateItem(item, current.Fields.Values.Where(f => f.IsKey).ToDictionary(f => f.Name, f => f.GetValue()));
+                else DataProvider.UpdateItem(item, GeneralDataProvider.KeysOf(current));
                 OnCommiting();
             }, OnRollbacking)) return;
             PageState = FormStateEnum.Normal;

@@ -37,8 +37,7 @@ namespace zentatro
             SetButton(button(PageButtons + 4), "L", ShowFirstLast, page < pageCount - 1);
             Pager.Visible = pageCount > 1;
 
-            int count;
-            return Provider.SelectItems(page, PageSize, out count);
+            return Provider.SelectRecords(page * PageSize, PageSize, null);
         }
 
         private static void SetButton(Button Button, string CommandArgument, bool Visible, bool Enabled)

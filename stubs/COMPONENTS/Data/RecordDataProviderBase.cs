@@ -107,7 +107,7 @@ namespace COMPONENTS.Data
         /// <summary>Count records from Start on, under the filters and, where given, Filter too.</summary>
         public DataTable SelectRecords(int Start, int Count, string Filter)
         {
-            PrepareSelectCountCommands();
+            if (Filter == null) PrepareSelectCountCommands();
             string select = Filter == null ? SelectCommand : "SELECT *" + WhereClause(Filter) + OrderClause();
             return Dao.ExecuteTable(select + " LIMIT " + Count + " OFFSET " + Start);
         }
