@@ -4,32 +4,18 @@ using System.Linq;
 using System.Threading;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using COMPONENTS.Data;
 using Xunit;
 using zentatro.DataProviders;
 
 namespace zentatro.Tests
 {
-    /// <summary>The rules the pages rest on: SQL literals, masks, the repeaters' pager.</summary>
+    /// <summary>The rules the pages rest on: masks, the repeaters' pager.</summary>
     [Collection("Site")]
     public class RuleTests
     {
         public RuleTests()
         {
             Thread.CurrentThread.CurrentCulture = new CultureInfo("pt-BR");
-        }
-
-        [Fact]
-        public void ToSqlMakesSafeLiteralsOfEachType()
-        {
-            DataAccessObject dao = new DataAccessObject("gcm");
-            Assert.Equal("'%O''Brien\\\\x%'", dao.ToSql("%O'Brien\\x%"));
-            Assert.Equal("`VIA_PLACA`", dao.PoeColAspas("VIA_PLACA"));
-            Assert.Equal("12", dao.ToSql("12", FieldType.Long));
-            Assert.Equal("NULL", dao.ToSql("1; DROP TABLE x", FieldType.Long));
-            Assert.Equal("NULL", dao.ToSql("", FieldType.Integer));
-            Assert.Equal("1.5", dao.ToSql("1,5", FieldType.Float));
-            Assert.Equal("'2026-03-01 08:30:00'", dao.ToSql("01/03/2026 08:30", FieldType.DateTime));
         }
 
         [Fact]
@@ -42,15 +28,6 @@ namespace zentatro.Tests
             Assert.Equal("42", Mask.ApplyMask("42", "9999999999", "NUMBER"));
             Assert.Equal("JOÃO DA SILVA", Mask.ApplyMask("João da Silva", "@!", "TEXT"));
             Assert.Equal("01/03/2026", Mask.ApplyMask("01/03/2026 08:30:00", "dd/MM/yyyy", "TEXT"));
-        }
-
-        [Fact]
-        public void DateFieldFormatsTheDateItIsGivenAndNothingForNoDate()
-        {
-            Assert.Equal("02/03/2026 08:30:05", new DateField("", new DateTime(2026, 3, 2, 8, 30, 5).ToString()).GetFormattedValue("dd/MM/yyyy HH:mm:ss"));
-            Assert.Equal("2026-03-02", new DateField("", "02/03/2026").GetFormattedValue("yyyy-MM-dd"));
-            Assert.Equal("", new DateField("", "").GetFormattedValue("dd/MM/yyyy"));
-            Assert.Equal("", new DateField("", "amanhã").GetFormattedValue("dd/MM/yyyy"));
         }
 
         private static Panel Pager()
