@@ -30,6 +30,7 @@ namespace zentatro.Tests
             string id = page.Texts("Repeater1_ctl02_Label4").Single();
             page.PostBack("Repeater1$ctl02$Button3");
             Assert.Contains("NavigateTargetByReference('Boletins_Em_Editar_Encerrar.aspx?Param_id=" + id + "','WindowHome'", page.Html);
+            Assert.Equal(2, page.PostBack("", "SomeLongCommandArgumentText|TargetControl:Repeater1$ctl02$Button3|1").Texts(Ids).Count);
         }
 
         [Fact]

@@ -16,6 +16,7 @@ namespace zentatro.Tests
             string[] inService = Enumerable.Range(1, 21).Where(i => i % 3 != 0).Select(i => "VTR " + i).ToArray();
             Assert.Equal(inService.Take(10), page.Texts(names));
             Assert.Equal(inService.Skip(10), page.PostBack("__Pager1__Button8").Texts(names));
+            Assert.Equal(inService.Skip(10), page.PostBack("", "SomeLongCommandArgumentText|TargetControl:Repeater1$ctl02$Button3|1").Texts(names));
 
             Assert.Equal(new[] { "VTR 20" }, page.PostBack("Button1", "", "txtPesquisa", "0020").Texts(names));
             Assert.Empty(page.PostBack("Button1", "", "txtPesquisa", "0021").Texts(names));

@@ -528,7 +528,7 @@ namespace zentatro.DataPages
                     int targetpoint = EVENTTARGET.LastIndexOf("|TargetControl:");
                     if (targetpoint > -1)
                     {
-                        sourcepoint = EVENTTARGET.IndexOf("|", targetpoint + 1) > -1 ? EVENTTARGET.IndexOf("|") : EVENTTARGET.Length - 15 - targetpoint;
+                        sourcepoint = EVENTTARGET.IndexOf("|", targetpoint + 1) > -1 ? EVENTTARGET.IndexOf("|", targetpoint + 1) - targetpoint - 15 : EVENTTARGET.Length - 15 - targetpoint;
                         EVENTTARGET = EVENTTARGET.Substring(targetpoint + 15, sourcepoint);
                     }
                 }

@@ -601,7 +601,7 @@ namespace zentatro.DataPages {
                     __PostBackTarget = this.Request["__EVENTARGUMENT"];
                     int __TargetControlParameterStart = __PostBackTarget.LastIndexOf("|TargetControl:");
                     if((__TargetControlParameterStart > -1)) {
-                        __TargetStart = ((__PostBackTarget.IndexOf("|", (__TargetControlParameterStart + 1)) > -1) ? __PostBackTarget.IndexOf("|") : ((__PostBackTarget.Length - 15) - __TargetControlParameterStart));
+                        __TargetStart = ((__PostBackTarget.IndexOf("|", (__TargetControlParameterStart + 1)) > -1) ? ((__PostBackTarget.IndexOf("|", (__TargetControlParameterStart + 1)) - __TargetControlParameterStart) - 15) : ((__PostBackTarget.Length - 15) - __TargetControlParameterStart));
                         __PostBackTarget = __PostBackTarget.Substring((__TargetControlParameterStart + 15), __TargetStart);
                     }
                 }

@@ -29,7 +29,7 @@ namespace zentatro
 
     /// <summary>
     /// The base of every data page. OnInit creates the providers and the masks; the first request shows the
-    /// first record (or a new one, for a page that opens inserting); every request refreshes the current item from the controls before OnLoadComplete;
+    /// first record (a new one, for a page that opens inserting; in edit, for one that opens editing); every request refreshes the current item from the controls before OnLoadComplete;
     /// commands reach ExecuteServerCommandRequest, and the page's errors are shown in ErrorLabel.
     /// </summary>
     public abstract class GeneralDataPage : Page, IGeneralDataProvider
@@ -184,8 +184,9 @@ namespace zentatro
 
         protected override void OnLoad(EventArgs e)
         {
-            if (!IsPostBack && (PageInsert || OpenInEditMode)) ExecuteLocalCommandRequest("Insert", "", new string[0]);
+            if (!IsPostBack && PageInsert) ExecuteLocalCommandRequest("Insert", "", new string[0]);
             else if (!IsPostBack) PageShow(FormPositioningEnum.First);
+            if (!IsPostBack && !PageInsert && OpenInEditMode) ExecuteLocalCommandRequest("Edit", "", new string[0]);
             DefineStartScripts();
             base.OnLoad(e);
             UpdateItemFromControl(DataProvider.Item);
