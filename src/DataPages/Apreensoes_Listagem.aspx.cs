@@ -531,7 +531,6 @@ namespace zentatro.DataPages
                 switch ((string)e.CommandName)
                 {
                     case "GridColumn10":
-                        bool shouldPerformAction = true;
                         try
                         {
                             try
@@ -545,7 +544,6 @@ namespace zentatro.DataPages
                         }
                         catch (Exception ex)
                         {
-							shouldPerformAction = false;
                             PageErrors.Add("Error", ex.Message);
                             this.ShowErrors();
                         }
@@ -841,8 +839,7 @@ namespace zentatro.DataPages
 		
         public override GeneralGridProvider GetGridProvider(RadGrid Grid)
         {
-            string GridId = Grid.ID;
-            switch(GridId)
+            switch(Grid.ID)
             {
 				case "Grid1" :
                 return PageProvider.Apreens_es_Listagem_Grid1Provider;

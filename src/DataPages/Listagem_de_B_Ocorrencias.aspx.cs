@@ -438,7 +438,6 @@ namespace zentatro.DataPages
 
         protected void ___Button2_OnClick(object sender, EventArgs e)
         {
-            bool executed = true;
             try
             {
                 try
@@ -457,14 +456,12 @@ namespace zentatro.DataPages
             }
             catch (Exception ex)
             {
-                executed = false;
                 PageErrors.Add("Error", ex.Message);
                 ShowErrors();
             }
         }
         protected void ___Button3_OnClick(object sender, EventArgs e)
         {
-            bool executed = true;
             try
             {
                 try
@@ -483,7 +480,6 @@ namespace zentatro.DataPages
             }
             catch (Exception ex)
             {
-                executed = false;
                 PageErrors.Add("Error", ex.Message);
                 ShowErrors();
             }

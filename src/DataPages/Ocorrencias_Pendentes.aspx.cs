@@ -1337,8 +1337,7 @@ namespace zentatro.DataPages
         /// </summary>
         public override GeneralGridProvider GetGridProvider(RadGrid Grid)
         {
-            string objGrid = Grid.ID;
-            switch (objGrid)
+            switch (Grid.ID)
             {
                 case "Grid1":
                     return PageProvider.Ocorrencias_Pendentes_Grid1Provider;

@@ -601,7 +601,6 @@ namespace zentatro.DataPages
           switch (e.CommandName)
           {
             case "GridColumn15":
-              Boolean doProcess = true;
               try
               {
                  try
@@ -625,7 +624,6 @@ namespace zentatro.DataPages
               }
               catch (Exception ex)
               {
-                 doProcess = false;
                  PageErrors.Add("Error", ex.Message);
                  ShowErrors();
               }
@@ -661,7 +659,6 @@ namespace zentatro.DataPages
      protected void Grid_NeedDataSource(object source, GridNeedDataSourceEventArgs e)
      {
         Int32 VirtualItemCount = 0;
-        String strSortExpression = "";
         RadGrid grid = (RadGrid)source;
         if (grid.MasterTableView.SortExpressions.Count > 0)
         {

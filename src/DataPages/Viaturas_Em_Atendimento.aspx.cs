@@ -505,15 +505,11 @@ namespace zentatro.DataPages {
         }
 
         protected void ___Button2_OnClick(object sender, EventArgs e) {
-            bool result = true;
             string[] ___Targets = new string[] {
                     ""};
-		    System.Exception exception;
             try {
                 try {
-                    string[] __FlowControlArray = ___Targets;
-                    for(int __FlowControlIndex = 0; (__FlowControlIndex < __FlowControlArray.Length); __FlowControlIndex = (__FlowControlIndex + 1)) {
-                        string ___Target = __FlowControlArray[__FlowControlIndex];
+                    foreach(string ___Target in ___Targets) {
                         if(!this.IsPostBack) {
                             this.ClientScript.RegisterStartupScript(this.GetType(), "OnClick_WindowHome", ("<script>NavigateTargetByReference(\'" 
                                             + (___Target + "\',\'WindowHome\', { Modal: false, Center: false });</script>")));
@@ -524,28 +520,21 @@ namespace zentatro.DataPages {
                         }
                     }
                 }
-                catch (System.Exception e1) {
-              exception = e1;
+                catch (System.Exception) {
                 }
             }
-            catch (System.Exception e2) {
-             exception = e2;
-                result = false;
+            catch (System.Exception exception) {
                 this.PageErrors.Add("Error", exception.Message);
                 this.ShowErrors();
             }
         }
 
         protected void ___Button3_OnClick(object sender, EventArgs e) {
-            bool result = true;
             string[] ___Targets = new string[] {
                     ""};
-		    System.Exception exception;
             try {
                 try {
-                    string[] __FlowControlArray = ___Targets;
-                    for(int __FlowControlIndex = 0; (__FlowControlIndex < __FlowControlArray.Length); __FlowControlIndex = (__FlowControlIndex + 1)) {
-                        string ___Target = __FlowControlArray[__FlowControlIndex];
+                    foreach(string ___Target in ___Targets) {
                         if(!this.IsPostBack) {
                             this.ClientScript.RegisterStartupScript(this.GetType(), "OnClick_WindowHome", ("<script>NavigateTargetByReference(\'"
                                             + (___Target + "\',\'WindowHome\', { Modal: false, Center: true });</script>")));
@@ -556,13 +545,10 @@ namespace zentatro.DataPages {
                         }
                     }
                 }
-                catch (System.Exception e1) {
-                   exception = e1;
+                catch (System.Exception) {
                 }
             }
-            catch (System.Exception e2) {
-               exception = e2;
-                result = false;
+            catch (System.Exception exception) {
                 this.PageErrors.Add("Error", exception.Message);
                 this.ShowErrors();
             }
@@ -582,10 +568,7 @@ namespace zentatro.DataPages {
                             && Repeaterindex.ContainsKey(LineIndex))) {
                     System.Collections.Generic.Dictionary<string, object> __SearchFields = new System.Collections.Generic.Dictionary<string, object>();
                     string[] query = Repeaterindex[LineIndex].ToString().Split('§');
-                    string _Item;
-                    string[] _DataItems = query;
-                    for(int _DataIndex = 0; (_DataIndex < _DataItems.Length); _DataIndex = (_DataIndex + 1)) {
-                        _Item = _DataItems[_DataIndex];
+                    foreach(string _Item in query) {
                         __SearchFields.Add(_Item.Substring(0, _Item.IndexOf("=")), _Item.Substring((_Item.IndexOf("=") + 1)));
                     }
                     Provider.FindRecord(__SearchFields);
