@@ -528,14 +528,14 @@ namespace zentatro.DataPages
                 GridProvider.SelectItem(this, Grid.ID, values);
                 // End - Get Grid Provider and fill variables
 
-                switch ((string)e.CommandName)
+                switch (e.CommandName)
                 {
                     case "GridColumn10":
                         try
                         {
                             try
                             {
-								string[] parameters = {"Apreensoes.aspx?ParIdAp=" + "".ToString() + "&ParamApreen=" +  Convert.ToInt32(GridProvider.DataProvider.Item["ID_APREENSOES"].GetValue()).ToString() + "&ParamAutuacao=" + "".ToString()};
+								string[] parameters = {"Apreensoes.aspx?ParIdAp=&ParamApreen=" +  Convert.ToInt32(GridProvider.DataProvider.Item["ID_APREENSOES"].GetValue()).ToString() + "&ParamAutuacao="};
  								this.PageNavigate(parameters);
                             }
                             catch (Exception)
@@ -623,52 +623,52 @@ namespace zentatro.DataPages
                     case "Contains": // Value INSIDE Text
                         if (!string.IsNullOrEmpty(filter)) filter += " AND ";
                         filter += Dao.PoeColAspas(((GridEditableColumn)column).GetActiveDataField()) + " LIKE " +
-                                                      Dao.ToSql("%" + column.CurrentFilterValue + "%", ReplaceDataType(((GridColumn)(column as GridEditableColumn)).DataType.Name));
+                                                      Dao.ToSql("%" + column.CurrentFilterValue + "%", ReplaceDataType((column as GridEditableColumn).DataType.Name));
                         break;
                     case "DoesNotContain": // Value NOT INSIDE Text
                         if (!string.IsNullOrEmpty(filter)) filter += " AND ";
                         filter += Dao.PoeColAspas(((GridEditableColumn)column).GetActiveDataField()) + " NOT LIKE " +
-                                                      Dao.ToSql("%" + column.CurrentFilterValue + "%", ReplaceDataType(((GridColumn)(column as GridEditableColumn)).DataType.Name));
+                                                      Dao.ToSql("%" + column.CurrentFilterValue + "%", ReplaceDataType((column as GridEditableColumn).DataType.Name));
                         break;
                     case "StartsWith": // Text STARTS WITH Value
                         if (!string.IsNullOrEmpty(filter)) filter += " AND ";
                         filter += Dao.PoeColAspas(((GridEditableColumn)column).GetActiveDataField()) + " LIKE " +
-                                                      Dao.ToSql(column.CurrentFilterValue + "%", ReplaceDataType(((GridColumn)(column as GridEditableColumn)).DataType.Name));
+                                                      Dao.ToSql(column.CurrentFilterValue + "%", ReplaceDataType((column as GridEditableColumn).DataType.Name));
                         break;
                     case "EndsWith": // Text ENDS WITH Value
                         if (!string.IsNullOrEmpty(filter)) filter += " AND ";
                         filter += Dao.PoeColAspas(((GridEditableColumn)column).GetActiveDataField()) + " LIKE " +
-                                                      Dao.ToSql("%" + column.CurrentFilterValue, ReplaceDataType(((GridColumn)(column as GridEditableColumn)).DataType.Name));
+                                                      Dao.ToSql("%" + column.CurrentFilterValue, ReplaceDataType((column as GridEditableColumn).DataType.Name));
                         break;
                     case "EqualTo": // Text IS EQUAL TO Value
                         if (!string.IsNullOrEmpty(filter)) filter += " AND ";
                         filter += Dao.PoeColAspas(((GridEditableColumn)column).GetActiveDataField()) + " = " +
-                                                      Dao.ToSql(column.CurrentFilterValue, ReplaceDataType(((GridColumn)(column as GridEditableColumn)).DataType.Name));
+                                                      Dao.ToSql(column.CurrentFilterValue, ReplaceDataType((column as GridEditableColumn).DataType.Name));
                         break;
                     case "NotEqualTo": // Text NOT EQUAL TO Value
                         if (!string.IsNullOrEmpty(filter)) filter += " AND ";
                         filter += "Not " + Dao.PoeColAspas(((GridEditableColumn)column).GetActiveDataField()) + " = " +
-                                                      Dao.ToSql(column.CurrentFilterValue, ReplaceDataType(((GridColumn)(column as GridEditableColumn)).DataType.Name));
+                                                      Dao.ToSql(column.CurrentFilterValue, ReplaceDataType((column as GridEditableColumn).DataType.Name));
                         break;
                     case "GreaterThan": // Text IS GREATER THAN Value
                         if (!string.IsNullOrEmpty(filter)) filter += " AND ";
                         filter += ((GridEditableColumn)column).GetActiveDataField() + " > " +
-                                                      Dao.ToSql(column.CurrentFilterValue, ReplaceDataType(((GridColumn)(column as GridEditableColumn)).DataType.Name));
+                                                      Dao.ToSql(column.CurrentFilterValue, ReplaceDataType((column as GridEditableColumn).DataType.Name));
                         break;
                     case "LessThan": // Text IS LESS THAN Value
                         if (!string.IsNullOrEmpty(filter)) filter += " AND ";
                         filter += ((GridEditableColumn)column).GetActiveDataField() + " < " +
-                                                      Dao.ToSql(column.CurrentFilterValue, ReplaceDataType(((GridColumn)(column as GridEditableColumn)).DataType.Name));
+                                                      Dao.ToSql(column.CurrentFilterValue, ReplaceDataType((column as GridEditableColumn).DataType.Name));
                         break;
                     case "GreaterThanOrEqualTo": // Text IS GREATER THAN OR EQUAL TO Value
                         if (!string.IsNullOrEmpty(filter)) filter += " AND ";
                         filter += ((GridEditableColumn)column).GetActiveDataField() + " >= " +
-                                                      Dao.ToSql(column.CurrentFilterValue, ReplaceDataType(((GridColumn)(column as GridEditableColumn)).DataType.Name));
+                                                      Dao.ToSql(column.CurrentFilterValue, ReplaceDataType((column as GridEditableColumn).DataType.Name));
                         break;
                     case "LessThanOrEqualTo": // Text IS LESS THAN OR EQUAL TO Value
                         if (!string.IsNullOrEmpty(filter)) filter += " AND ";
                         filter += ((GridEditableColumn)column).GetActiveDataField() + " <= " +
-                                                      Dao.ToSql(column.CurrentFilterValue, ReplaceDataType(((GridColumn)(column as GridEditableColumn)).DataType.Name));
+                                                      Dao.ToSql(column.CurrentFilterValue, ReplaceDataType((column as GridEditableColumn).DataType.Name));
                         break;
                     case "IsEmpty": // WHERE Text IS EMPTY
                         if (!string.IsNullOrEmpty(filter)) filter += " AND ";

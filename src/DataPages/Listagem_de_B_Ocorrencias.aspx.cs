@@ -319,7 +319,7 @@ namespace zentatro.DataPages
 
             if (PageState == FormStateEnum.Normal)
             {
-               iitem = (GeneralDataProviderItem)PageProvider.MainProvider.DataProvider.SelectItem(PageNumber, zentatro.DataProviders.FormPositioningEnum.Current);
+               iitem = PageProvider.MainProvider.DataProvider.SelectItem(PageNumber, zentatro.DataProviders.FormPositioningEnum.Current);
             }
 
            if (EnableValidation) {

@@ -176,7 +176,7 @@ namespace zentatro.DataPages
         /// </summary>
         public override void CreateProvider()
         {
-            PageProvider = new zentatro.DataProviders.Ocorrencias_PendentesPageProvider(this as zentatro.DataProviders.IGeneralDataProvider);
+            PageProvider = new zentatro.DataProviders.Ocorrencias_PendentesPageProvider(this);
         }
 
         private void InitializePageContent()
@@ -861,7 +861,7 @@ namespace zentatro.DataPages
                 {
                     int Index = 0;
                     if (int.TryParse(e.CommandArgument.ToString(), out Index))
-                        Item = e.Item.OwnerTableView.Items[Index] as GridDataItem;
+                        Item = e.Item.OwnerTableView.Items[Index];
                 }
                 Item.ExtractValues(Values);
                 string Filter = "";
@@ -869,9 +869,9 @@ namespace zentatro.DataPages
                 foreach (string s in Item.OwnerTableView.DataKeyNames)
                 {
                     if (Provider.DataProvider.Item.GetFieldAliasByFieldName(s) != "")
-                        Values[Provider.DataProvider.Item.GetFieldAliasByFieldName(s)] = (Item as GridEditableItem).GetDataKeyValue(s);
+                        Values[Provider.DataProvider.Item.GetFieldAliasByFieldName(s)] = Item.GetDataKeyValue(s);
                     else
-                        Values[s] = (Item as GridEditableItem).GetDataKeyValue(s);
+                        Values[s] = Item.GetDataKeyValue(s);
                     FieldBase Field = Provider.DataProvider.GetFieldByName(Fields, s);
                     var type = Field != null ? Field.FieldType : FieldType.Text;
                     if (Provider.DataProvider.Item.GetFieldAliasByFieldName(s) != "")
@@ -985,7 +985,7 @@ namespace zentatro.DataPages
                 {
                     int Index = 0;
                     if (int.TryParse(e.CommandArgument.ToString(), out Index))
-                        Item = e.Item.OwnerTableView.Items[Index] as GridDataItem;
+                        Item = e.Item.OwnerTableView.Items[Index];
                 }
                 Item.ExtractValues(Values);
                 string Filter = "";
@@ -993,9 +993,9 @@ namespace zentatro.DataPages
                 foreach (string s in Item.OwnerTableView.DataKeyNames)
                 {
                     if (Provider.DataProvider.Item.GetFieldAliasByFieldName(s) != "")
-                        Values[Provider.DataProvider.Item.GetFieldAliasByFieldName(s)] = (Item as GridEditableItem).GetDataKeyValue(s);
+                        Values[Provider.DataProvider.Item.GetFieldAliasByFieldName(s)] = Item.GetDataKeyValue(s);
                     else
-                        Values[s] = (Item as GridEditableItem).GetDataKeyValue(s);
+                        Values[s] = Item.GetDataKeyValue(s);
                     FieldBase Field = Provider.DataProvider.GetFieldByName(Fields, s);
                     var type = Field != null ? Field.FieldType : FieldType.Text;
                     if (Provider.DataProvider.Item.GetFieldAliasByFieldName(s) != "")

@@ -449,13 +449,13 @@ namespace zentatro.DataPages
           }
         }
          GridEditableItem item = (GridEditableItem)e.Item;
-         TextBox theControl = (TextBox)((GridTextBoxColumnEditor)item.EditManager.GetColumnEditor("GridColumn1")).TextBoxControl;
+         TextBox theControl = ((GridTextBoxColumnEditor)item.EditManager.GetColumnEditor("GridColumn1")).TextBoxControl;
          theControl.Width = Unit.Pixel(78);
          zentatro.Mask.SetMask(theControl, @"9999999999", 10, true);
          theControl.Attributes.Add("onblur", "OnMaskBlur();");
          theControl.Attributes.Add("isGrid", "true");
          ApplyMasks(theControl);
-         theControl = (TextBox)((GridTextBoxColumnEditor)item.EditManager.GetColumnEditor("GridColumn2")).TextBoxControl;
+         theControl = ((GridTextBoxColumnEditor)item.EditManager.GetColumnEditor("GridColumn2")).TextBoxControl;
          theControl.Width = Unit.Pixel(78);
          theControl.Attributes.Add("data-validation-engine", "validate[funcCall[GridColumn2_Validation]]");
          theControl.Attributes.Add("data-validation-message", "NUM_TALAO não pode ser vazio!");
@@ -463,11 +463,11 @@ namespace zentatro.DataPages
          theControl.Attributes.Add("onblur", "OnMaskBlur();");
          theControl.Attributes.Add("isGrid", "true");
          ApplyMasks(theControl);
-         theControl = (TextBox)((GridTextBoxColumnEditor)item.EditManager.GetColumnEditor("GridColumn4")).TextBoxControl;
+         theControl = ((GridTextBoxColumnEditor)item.EditManager.GetColumnEditor("GridColumn4")).TextBoxControl;
          theControl.Width = Unit.Pixel(78);
          theControl.Attributes.Add("data-validation-engine", "validate[funcCall[GridColumn4_Validation]]");
          theControl.Attributes.Add("data-validation-message", "ATENDENTE não pode ser vazio!");
-         theControl = (TextBox)((GridTextBoxColumnEditor)item.EditManager.GetColumnEditor("GridColumn5")).TextBoxControl;
+         theControl = ((GridTextBoxColumnEditor)item.EditManager.GetColumnEditor("GridColumn5")).TextBoxControl;
          theControl.Width = Unit.Pixel(78);
          theControl.Attributes.Add("data-validation-engine", "validate[funcCall[GridColumn5_Validation]]");
          theControl.Attributes.Add("data-validation-message", "PRIORIDADE não pode ser vazio!");
@@ -475,17 +475,17 @@ namespace zentatro.DataPages
          theControl.Attributes.Add("onblur", "OnMaskBlur();");
          theControl.Attributes.Add("isGrid", "true");
          ApplyMasks(theControl);
-         theControl = (TextBox)((GridTextBoxColumnEditor)item.EditManager.GetColumnEditor("GridColumn6")).TextBoxControl;
+         theControl = ((GridTextBoxColumnEditor)item.EditManager.GetColumnEditor("GridColumn6")).TextBoxControl;
          theControl.Width = Unit.Pixel(78);
          theControl.Attributes.Add("data-validation-engine", "validate[funcCall[GridColumn6_Validation]]");
          theControl.Attributes.Add("data-validation-message", "SOLICITANTE não pode ser vazio!");
-         RadDatePicker theRadDatePickerControl = (RadDatePicker)((GridDateTimeColumnEditor)item.EditManager.GetColumnEditor("GridColumn12")).PickerControl;
+         RadDatePicker theRadDatePickerControl = ((GridDateTimeColumnEditor)item.EditManager.GetColumnEditor("GridColumn12")).PickerControl;
          theRadDatePickerControl.Width = Unit.Pixel(78);
          zentatro.Mask.SetMask(theRadDatePickerControl.DateInput, @"dd/MM/yyyy HH:mm:ss", 19, false);
          theRadDatePickerControl.DateInput.Attributes.Add("onblur", "OnMaskBlur();");
          theRadDatePickerControl.DateInput.Attributes.Add("isGrid", "true");
          ApplyMasks(theRadDatePickerControl.DateInput);
-         theControl = (TextBox)((GridTextBoxColumnEditor)item.EditManager.GetColumnEditor("GridColumn14")).TextBoxControl;
+         theControl = ((GridTextBoxColumnEditor)item.EditManager.GetColumnEditor("GridColumn14")).TextBoxControl;
          theControl.Width = Unit.Pixel(78);
          theControl.Attributes.Add("data-validation-engine", "validate[funcCall[GridColumn14_Validation]]");
          theControl.Attributes.Add("data-validation-message", "STATUS não pode ser vazio!");

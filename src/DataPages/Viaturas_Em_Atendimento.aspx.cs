@@ -164,20 +164,20 @@ namespace zentatro.DataPages {
 
         private void StartListControls() {
             this.Repeater1Index = new System.Collections.Hashtable();
-            ((zentatro.DataProviders.GeneralListControlProvider)(this.PageProvider.Repeater1RepeaterProvider)).DataProvider.PrepareSelectCountCommands();
+            this.PageProvider.Repeater1RepeaterProvider.DataProvider.PrepareSelectCountCommands();
             if((zentatro.Utility.CheckAllowView(this) == false)) {
-                ((COMPONENTS.Data.RecordDataProviderBase)(((zentatro.DataProviders.GeneralListControlProvider)(this.PageProvider.Repeater1RepeaterProvider)).DataProvider)).FiltroAtual = "1 = 2";
+                this.PageProvider.Repeater1RepeaterProvider.DataProvider.FiltroAtual = "1 = 2";
             }
             else {
                 try {
-                    ((COMPONENTS.Data.RecordDataProviderBase)(((zentatro.DataProviders.GeneralListControlProvider)(this.PageProvider.Repeater1RepeaterProvider)).DataProvider)).FiltroAtual = (this.Dao.PoeColAspas("VIA_PLACA") + (" LIKE " + this.Dao.ToSql(("%" + (this.PesquisaValorField + "%")), COMPONENTS.Data.FieldType.Text)));
+                    this.PageProvider.Repeater1RepeaterProvider.DataProvider.FiltroAtual = (this.Dao.PoeColAspas("VIA_PLACA") + (" LIKE " + this.Dao.ToSql(("%" + (this.PesquisaValorField + "%")), COMPONENTS.Data.FieldType.Text)));
                 }
                 catch (System.Exception) {
-                    ((COMPONENTS.Data.RecordDataProviderBase)(((zentatro.DataProviders.GeneralListControlProvider)(this.PageProvider.Repeater1RepeaterProvider)).DataProvider)).FiltroAtual = "1 = 2";
+                    this.PageProvider.Repeater1RepeaterProvider.DataProvider.FiltroAtual = "1 = 2";
                 }
             }
             int __PageNumber = this.Repeater1_PageNumber;
-            this.Repeater1.DataSource = RepeaterPagerControler.ControlPagesButtons(this.Pager1, 5, 10, ref __PageNumber, true, true, ((zentatro.DataProviders.GeneralListControlProvider)(this.PageProvider.Repeater1RepeaterProvider)).DataProvider);
+            this.Repeater1.DataSource = RepeaterPagerControler.ControlPagesButtons(this.Pager1, 5, 10, ref __PageNumber, true, true, this.PageProvider.Repeater1RepeaterProvider.DataProvider);
             this.Repeater1_PageNumber = __PageNumber;
             this.Repeater1.ItemDataBound += new System.Web.UI.WebControls.RepeaterItemEventHandler(this.Repeater1_ItemDataBound);
             this.Repeater1.DataBind();
@@ -252,7 +252,7 @@ namespace zentatro.DataPages {
             }
             System.Data.DataRow ___Line = __DataItem as System.Data.DataRow;
             if((___Line != null)) {
-                this.DataListProviderSinc(___Line, null, ((zentatro.DataProviders.GeneralListControlProvider)(this.PageProvider.Repeater1RepeaterProvider)).DataProvider);
+                this.DataListProviderSinc(___Line, null, this.PageProvider.Repeater1RepeaterProvider.DataProvider);
             }
             switch (e.Item.ItemType) {
                 case System.Web.UI.WebControls.ListItemType.Header:
@@ -371,7 +371,7 @@ namespace zentatro.DataPages {
                 this.VIA_IDField = Int64.Parse(Item["VIA_ID"].GetFormattedValue(), System.Globalization.CultureInfo.CurrentCulture);
             }
             catch (System.Exception) {
-                this.VIA_IDField = ((long)(0));
+                this.VIA_IDField = 0;
             }
             try {
                 this.VIA_VIATURAField = Item["VIA_VIATURA"].GetFormattedValue();
@@ -431,7 +431,7 @@ namespace zentatro.DataPages {
                 this.VIA_KMField = Int64.Parse(Item["VIA_KM"].GetFormattedValue(), System.Globalization.CultureInfo.CurrentCulture);
             }
             catch (System.Exception) {
-                this.VIA_KMField = ((long)(0));
+                this.VIA_KMField = 0;
             }
             try {
                 this.VIA_CORField = Item["VIA_COR"].GetFormattedValue();
@@ -449,37 +449,37 @@ namespace zentatro.DataPages {
                 this.VIA_ANOField = Int64.Parse(Item["VIA_ANO"].GetFormattedValue(), System.Globalization.CultureInfo.CurrentCulture);
             }
             catch (System.Exception) {
-                this.VIA_ANOField = ((long)(0));
+                this.VIA_ANOField = 0;
             }
             try {
                 this.VIA_ANO_MODELOField = Int64.Parse(Item["VIA_ANO_MODELO"].GetFormattedValue(), System.Globalization.CultureInfo.CurrentCulture);
             }
             catch (System.Exception) {
-                this.VIA_ANO_MODELOField = ((long)(0));
+                this.VIA_ANO_MODELOField = 0;
             }
             try {
                 this.VIA_DATA_AQUISICAOField = System.DateTime.Parse(Item["VIA_DATA_AQUISICAO"].GetFormattedValue(), System.Globalization.CultureInfo.CurrentCulture);
             }
             catch (System.Exception) {
-                this.VIA_DATA_AQUISICAOField = default(System.Nullable<System.DateTime>);
+                this.VIA_DATA_AQUISICAOField = null;
             }
             try {
                 this.VIA_VALORField = Double.Parse(Item["VIA_VALOR"].GetFormattedValue(), System.Globalization.CultureInfo.CurrentCulture);
             }
             catch (System.Exception) {
-                this.VIA_VALORField = ((double)(0));
+                this.VIA_VALORField = 0;
             }
             try {
                 this.VIA_N_PATRIMONIOField = Int64.Parse(Item["VIA_N_PATRIMONIO"].GetFormattedValue(), System.Globalization.CultureInfo.CurrentCulture);
             }
             catch (System.Exception) {
-                this.VIA_N_PATRIMONIOField = ((long)(0));
+                this.VIA_N_PATRIMONIOField = 0;
             }
             try {
                 this.VIA_STATUSField = Int64.Parse(Item["VIA_STATUS"].GetFormattedValue(), System.Globalization.CultureInfo.CurrentCulture);
             }
             catch (System.Exception) {
-                this.VIA_STATUSField = ((long)(0));
+                this.VIA_STATUSField = 0;
             }
             this.PageProvider.AliasVariables.Add("PesquisaValorField", this.PesquisaValorField);
             this.PageProvider.AliasVariables.Add("VIA_IDField", this.VIA_IDField);
@@ -595,7 +595,7 @@ namespace zentatro.DataPages {
                     string __ControlName = __PostBackTarget.Substring(0, __CommandStart);
                     for(; (__ControlName.Count<char>(__c => __c.Equals('$')) > 1); __ControlName = __ControlName.Substring(0, __ControlName.LastIndexOf("$"))) {
                     }
-                    this.DataListProviderSinc(__ControlName, this.Repeater1Index, ((zentatro.DataProviders.GeneralListControlProvider)(this.PageProvider.Repeater1RepeaterProvider)).DataProvider);
+                    this.DataListProviderSinc(__ControlName, this.Repeater1Index, this.PageProvider.Repeater1RepeaterProvider.DataProvider);
                 }
             }
         }
@@ -605,7 +605,7 @@ namespace zentatro.DataPages {
         }
         public string PesquisaValorField = "";
 
-        public long VIA_IDField = ((long)(0));
+        public long VIA_IDField = 0;
 
         public string VIA_VIATURAField = "";
 
@@ -625,23 +625,23 @@ namespace zentatro.DataPages {
 
         public string VIA_CHASSIField = "";
 
-        public long VIA_KMField = ((long)(0));
+        public long VIA_KMField = 0;
 
         public string VIA_CORField = "";
 
         public string VIA_TIPOField = "";
 
-        public long VIA_ANOField = ((long)(0));
+        public long VIA_ANOField = 0;
 
-        public long VIA_ANO_MODELOField = ((long)(0));
+        public long VIA_ANO_MODELOField = 0;
 
         public System.Nullable<System.DateTime> VIA_DATA_AQUISICAOField;
 
         public double VIA_VALORField = 0;
 
-        public long VIA_N_PATRIMONIOField = ((long)(0));
+        public long VIA_N_PATRIMONIOField = 0;
 
-        public long VIA_STATUSField = ((long)(0));
+        public long VIA_STATUSField = 0;
 
         public Viaturas_Em_Atendimento() {
         }
