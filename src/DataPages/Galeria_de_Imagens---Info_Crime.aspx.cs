@@ -14,8 +14,6 @@ namespace zentatro.DataPages
 
     
     // Fully Qualified classes
-using Control = System.Web.UI.Control;
-using LinkButton = System.Web.UI.WebControls.LinkButton;
 using Dictionary = System.Collections.Generic.Dictionary<string, object>;
 
     
@@ -285,12 +283,12 @@ using Dictionary = System.Collections.Generic.Dictionary<string, object>;
             ExecuteLocalCommandRequest(CommandName, TargetName, Parameters);
         }
         
-        protected new System.Web.Profile.DefaultProfile Profile
+        protected System.Web.Profile.DefaultProfile Profile
         {
             get { return ((System.Web.Profile.DefaultProfile)(this.Context.Profile)); }
         }
 
-        protected new ASP.global_asax ApplicationInstance
+        protected ASP.global_asax ApplicationInstance
         {
             get { return (ASP.global_asax)(this.Context.ApplicationInstance); }
         }

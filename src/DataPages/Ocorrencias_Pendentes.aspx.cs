@@ -1,5 +1,4 @@
 using System.Data;
-using System.Data.SqlClient;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using System.Collections.Generic;

@@ -29,9 +29,9 @@ namespace zentatro.DataPages
     protected Telerik.Web.UI.RadAjaxLoadingPanel ___Form1_AjaxLoading;
     protected Telerik.Web.UI.RadAjaxPanel MainAjaxPanel;
     protected System.Web.UI.HtmlControls.HtmlForm Form1;
-    protected new zentatro.DataProviders.Registros_de_Ocorrencias_ListagemPageProvider PageProvider;
-    new protected System.Web.Profile.DefaultProfile Profile { get { return (System.Web.Profile.DefaultProfile)base.Context.Profile;} }
-    new protected ASP.global_asax ApplicationInstance { get {return (ASP.global_asax) base.Context.ApplicationInstance;} }
+    protected zentatro.DataProviders.Registros_de_Ocorrencias_ListagemPageProvider PageProvider;
+    protected System.Web.Profile.DefaultProfile Profile { get { return (System.Web.Profile.DefaultProfile)base.Context.Profile;} }
+    protected ASP.global_asax ApplicationInstance { get {return (ASP.global_asax) base.Context.ApplicationInstance;} }
 
     public long ID_REG_OCORField = 0;
     public long REG_NUM_TALAOField = 0;

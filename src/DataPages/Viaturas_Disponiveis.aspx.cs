@@ -406,7 +406,7 @@ namespace zentatro.DataPages
             ExecuteLocalCommandRequest(CommandName, TargetName, Parameters);
         }
 
-        protected new System.Web.Profile.DefaultProfile Profile
+        protected System.Web.Profile.DefaultProfile Profile
         {
             get
             {
@@ -414,7 +414,7 @@ namespace zentatro.DataPages
             }
         }
 
-        protected new ASP.global_asax ApplicationInstance
+        protected ASP.global_asax ApplicationInstance
         {
             get
             {

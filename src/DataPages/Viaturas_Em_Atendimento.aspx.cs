@@ -59,13 +59,13 @@ namespace zentatro.DataPages {
 
         protected zentatro.DataProviders.Viaturas_Em_AtendimentoPageProvider PageProvider;
 
-        protected new System.Web.Profile.DefaultProfile Profile {
+        protected System.Web.Profile.DefaultProfile Profile {
             get {
                 return ((System.Web.Profile.DefaultProfile)(this.Context.Profile));
             }
         }
 
-        protected new ASP.global_asax ApplicationInstance {
+        protected ASP.global_asax ApplicationInstance {
             get {
                 return ((ASP.global_asax)(this.Context.ApplicationInstance));
             }
