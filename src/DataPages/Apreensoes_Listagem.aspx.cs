@@ -317,23 +317,23 @@ namespace zentatro.DataPages
             switch(GridId)
 			{
 				case "Grid1" :
-					Item =  (PageProvider.Apreens_es_Listagem_Grid1Provider.DataProvider.Item != null) ?
-						  PageProvider.Apreens_es_Listagem_Grid1Provider.DataProvider.Item : PageProvider.Apreens_es_Listagem_Grid1Provider.GetDataProviderItem();
-					PageProvider.Apreens_es_Listagem_Grid1Provider.RaiseSetRelationFields(PageProvider.Apreens_es_Listagem_Grid1Provider, Item);
+					Item =  (PageProvider.Apreensoes_Listagem_Grid1Provider.DataProvider.Item != null) ?
+						  PageProvider.Apreensoes_Listagem_Grid1Provider.DataProvider.Item : PageProvider.Apreensoes_Listagem_Grid1Provider.GetDataProviderItem();
+					PageProvider.Apreensoes_Listagem_Grid1Provider.RaiseSetRelationFields(PageProvider.Apreensoes_Listagem_Grid1Provider, Item);
 
-					Item.SetFieldValue(Item["ID_APREENSOES"], PageProvider.Apreens_es_Listagem_Grid1Provider.GridData["ID_APREENSOES"]);
-					Item.SetFieldValue(Item["BOL_ID"], PageProvider.Apreens_es_Listagem_Grid1Provider.GridData["BOL_ID"]);
-					Item.SetFieldValue(Item["APREE_OBJETO"], PageProvider.Apreens_es_Listagem_Grid1Provider.GridData["APREE_OBJETO"]);
-					Item.SetFieldValue(Item["APREE_QTDE"], PageProvider.Apreens_es_Listagem_Grid1Provider.GridData["APREE_QTDE"]);
-					Item.SetFieldValue(Item["APRRE_NUM_AUTO"], PageProvider.Apreens_es_Listagem_Grid1Provider.GridData["APRRE_NUM_AUTO"]);
-					Item.SetFieldValue(Item["APREE_NUM_INFRACAO"], PageProvider.Apreens_es_Listagem_Grid1Provider.GridData["APREE_NUM_INFRACAO"]);
-					Item.SetFieldValue(Item["APREE_PROPRIETARIO"], PageProvider.Apreens_es_Listagem_Grid1Provider.GridData["APREE_PROPRIETARIO"]);
-					Item.SetFieldValue(Item["APREE_DATA"], PageProvider.Apreens_es_Listagem_Grid1Provider.GridData["APREE_DATA"]);
-					PageProvider.Apreens_es_Listagem_Grid1Provider.InitializeAlias(Item);
+					Item.SetFieldValue(Item["ID_APREENSOES"], PageProvider.Apreensoes_Listagem_Grid1Provider.GridData["ID_APREENSOES"]);
+					Item.SetFieldValue(Item["BOL_ID"], PageProvider.Apreensoes_Listagem_Grid1Provider.GridData["BOL_ID"]);
+					Item.SetFieldValue(Item["APREE_OBJETO"], PageProvider.Apreensoes_Listagem_Grid1Provider.GridData["APREE_OBJETO"]);
+					Item.SetFieldValue(Item["APREE_QTDE"], PageProvider.Apreensoes_Listagem_Grid1Provider.GridData["APREE_QTDE"]);
+					Item.SetFieldValue(Item["APRRE_NUM_AUTO"], PageProvider.Apreensoes_Listagem_Grid1Provider.GridData["APRRE_NUM_AUTO"]);
+					Item.SetFieldValue(Item["APREE_NUM_INFRACAO"], PageProvider.Apreensoes_Listagem_Grid1Provider.GridData["APREE_NUM_INFRACAO"]);
+					Item.SetFieldValue(Item["APREE_PROPRIETARIO"], PageProvider.Apreensoes_Listagem_Grid1Provider.GridData["APREE_PROPRIETARIO"]);
+					Item.SetFieldValue(Item["APREE_DATA"], PageProvider.Apreensoes_Listagem_Grid1Provider.GridData["APREE_DATA"]);
+					PageProvider.Apreensoes_Listagem_Grid1Provider.InitializeAlias(Item);
 
 					if (EnableValidation)
 					{
-						PageProvider.Apreens_es_Listagem_Grid1Provider.Validate(Item);
+						PageProvider.Apreensoes_Listagem_Grid1Provider.Validate(Item);
 					}
 					break;
             }
@@ -842,7 +842,7 @@ namespace zentatro.DataPages
             switch(Grid.ID)
             {
 				case "Grid1" :
-                return PageProvider.Apreens_es_Listagem_Grid1Provider;
+                return PageProvider.Apreensoes_Listagem_Grid1Provider;
             }
 
             return null;

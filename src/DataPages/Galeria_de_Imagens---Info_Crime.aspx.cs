@@ -139,34 +139,34 @@ using Dictionary = System.Collections.Generic.Dictionary<string, object>;
         
         public override GeneralDataProviderItem LoadItemFromControl(bool EnableValidation)
         {
-            GeneralDataProviderItem i = PageProvider.GetDataProviderItem(DataProvider);
+            GeneralDataProviderItem Item = PageProvider.GetDataProviderItem(DataProvider);
             
             if (PageState != FormStateEnum.Normal)
             {
-                i.SetFieldValue(i["ID_INFO_CRIME"], RadTextBox2.Text, false);
-                i.SetFieldValue(i["URL"], Session[GMultiMedia1.SessionHandlerObjectName + "FileName"] == null ? "" : Session[GMultiMedia1.SessionHandlerObjectName + "FileName"]);
+                Item.SetFieldValue(Item["ID_INFO_CRIME"], RadTextBox2.Text, false);
+                Item.SetFieldValue(Item["URL"], Session[GMultiMedia1.SessionHandlerObjectName + "FileName"] == null ? "" : Session[GMultiMedia1.SessionHandlerObjectName + "FileName"]);
             }
             else
             {
-                i = PageProvider.MainProvider.DataProvider.SelectItem(PageNumber, FormPositioningEnum.Current);
+                Item = PageProvider.MainProvider.DataProvider.SelectItem(PageNumber, FormPositioningEnum.Current);
             }
             
             if (EnableValidation)
             {
-                InitializeAlias(i);
+                InitializeAlias(Item);
                 
                 if (PageState == FormStateEnum.Insert)
                 {
                     FillAuxiliarTables();
                 }
                 
-                PageProvider.Validate(i);
+                PageProvider.Validate(Item);
             }
 
-            if (i != null) 
-                PageErrors.Add(i.Errors);
+            if (Item != null) 
+                PageErrors.Add(Item.Errors);
 
-            return i;
+            return Item;
         }
         
         public override void DefineMask()

@@ -315,24 +315,24 @@ namespace zentatro.DataPages
 
         public override GeneralDataProviderItem LoadItemFromControl(bool EnableValidation) { 
            
-            GeneralDataProviderItem iitem = PageProvider.GetDataProviderItem(DataProvider);
+            GeneralDataProviderItem Item = PageProvider.GetDataProviderItem(DataProvider);
 
             if (PageState == FormStateEnum.Normal)
             {
-               iitem = PageProvider.MainProvider.DataProvider.SelectItem(PageNumber, zentatro.DataProviders.FormPositioningEnum.Current);
+               Item = PageProvider.MainProvider.DataProvider.SelectItem(PageNumber, zentatro.DataProviders.FormPositioningEnum.Current);
             }
 
            if (EnableValidation) {
-               InitializeAlias(iitem);                  
+               InitializeAlias(Item);                  
                if (PageState == FormStateEnum.Update)
                {
                   FillAuxiliarTables();
                }
-               PageProvider.Validate(iitem);
+               PageProvider.Validate(Item);
             }
 
-            if (iitem != null) PageErrors.Add(iitem.Errors);
-            return iitem; }
+            if (Item != null) PageErrors.Add(Item.Errors);
+            return Item; }
         public override void DefineMask() {  }
         public override void DefineStartScripts() 
         {

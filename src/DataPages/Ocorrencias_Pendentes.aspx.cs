@@ -652,48 +652,48 @@ namespace zentatro.DataPages
                     }
                 }
                 #endregion
-                GridEditableItem Items = e.Item as GridEditableItem;
+                GridEditableItem item = e.Item as GridEditableItem;
                 
 
-                TextBox TxtBox = (Items.EditManager.GetColumnEditor("GridColumn91") as GridTextBoxColumnEditor).TextBoxControl;
+                TextBox TxtBox = (item.EditManager.GetColumnEditor("GridColumn91") as GridTextBoxColumnEditor).TextBoxControl;
                 TxtBox.Width = 31;
                 zentatro.Mask.SetMask(TxtBox, "9999999999", 10, true);
                 TxtBox.Attributes.Add("onblur", "OnMaskBlur();");
                 TxtBox.Attributes.Add("isGrid", "true");
                 ApplyMasks(TxtBox);
 
-                TxtBox = (Items.EditManager.GetColumnEditor("GridColumn92") as GridTextBoxColumnEditor).TextBoxControl;
+                TxtBox = (item.EditManager.GetColumnEditor("GridColumn92") as GridTextBoxColumnEditor).TextBoxControl;
                 TxtBox.Width = 78;
                 zentatro.Mask.SetMask(TxtBox, "9999999999", 10, true);
                 TxtBox.Attributes.Add("onblur", "OnMaskBlur();");
                 TxtBox.Attributes.Add("isGrid", "true");
                 ApplyMasks(TxtBox);
 
-                TxtBox = (Items.EditManager.GetColumnEditor("GridColumn93") as GridTextBoxColumnEditor).TextBoxControl;
+                TxtBox = (item.EditManager.GetColumnEditor("GridColumn93") as GridTextBoxColumnEditor).TextBoxControl;
                 TxtBox.Width = 78;
                 zentatro.Mask.SetMask(TxtBox, "9999999999", 10, true);
                 TxtBox.Attributes.Add("onblur", "OnMaskBlur();");
                 TxtBox.Attributes.Add("isGrid", "true");
                 ApplyMasks(TxtBox);
 
-                RadDatePicker DateControl = (Items.EditManager.GetColumnEditor("GridColumn94") as GridDateTimeColumnEditor).PickerControl;
+                RadDatePicker DateControl = (item.EditManager.GetColumnEditor("GridColumn94") as GridDateTimeColumnEditor).PickerControl;
                 DateControl.Width = 78;
                 zentatro.Mask.SetMask(DateControl.DateInput, "dd/MM/yyyy HH:mm:ss", 19, false);
                 DateControl.DateInput.Attributes.Add("onblur", "OnMaskBlur();");
                 DateControl.DateInput.Attributes.Add("isGrid", "true");
                 ApplyMasks(DateControl.DateInput);
 
-                TxtBox = (Items.EditManager.GetColumnEditor("GridColumn95") as GridTextBoxColumnEditor).TextBoxControl;
+                TxtBox = (item.EditManager.GetColumnEditor("GridColumn95") as GridTextBoxColumnEditor).TextBoxControl;
                 TxtBox.Width = 78;
 
-                TxtBox = (Items.EditManager.GetColumnEditor("GridColumn97") as GridTextBoxColumnEditor).TextBoxControl;
+                TxtBox = (item.EditManager.GetColumnEditor("GridColumn97") as GridTextBoxColumnEditor).TextBoxControl;
                 TxtBox.Width = 78;
                 zentatro.Mask.SetMask(TxtBox, "9999999999", 10, true);
                 TxtBox.Attributes.Add("onblur", "OnMaskBlur();");
                 TxtBox.Attributes.Add("isGrid", "true");
                 ApplyMasks(TxtBox);
 
-                TxtBox = (Items.EditManager.GetColumnEditor("GridColumn100") as GridTextBoxColumnEditor).TextBoxControl;
+                TxtBox = (item.EditManager.GetColumnEditor("GridColumn100") as GridTextBoxColumnEditor).TextBoxControl;
                 TxtBox.Width = 78;
                 zentatro.Mask.SetMask(TxtBox, "(99) 99999-9999", 15, false);
                 TxtBox.Attributes.Add("onblur", "OnMaskBlur();");
@@ -721,55 +721,55 @@ namespace zentatro.DataPages
                     }
                 }
                 #endregion
-                GridEditableItem Items = e.Item as GridEditableItem;
+                GridEditableItem item = e.Item as GridEditableItem;
                 
 
-                TextBox TxtBox = (Items.EditManager.GetColumnEditor("GridColumn67") as GridTextBoxColumnEditor).TextBoxControl;
+                TextBox TxtBox = (item.EditManager.GetColumnEditor("GridColumn67") as GridTextBoxColumnEditor).TextBoxControl;
                 TxtBox.Width = 28;
                 zentatro.Mask.SetMask(TxtBox, "9999999999", 10, true);
                 TxtBox.Attributes.Add("onblur", "OnMaskBlur();");
                 TxtBox.Attributes.Add("isGrid", "true");
                 ApplyMasks(TxtBox);
 
-                TxtBox = (Items.EditManager.GetColumnEditor("GridColumn85") as GridTextBoxColumnEditor).TextBoxControl;
+                TxtBox = (item.EditManager.GetColumnEditor("GridColumn85") as GridTextBoxColumnEditor).TextBoxControl;
                 TxtBox.Width = 68;
                 zentatro.Mask.SetMask(TxtBox, "@!", 14, false);
                 TxtBox.Attributes.Add("onblur", "OnMaskBlur();");
                 TxtBox.Attributes.Add("isGrid", "true");
                 ApplyMasks(TxtBox);
 
-                TxtBox = (Items.EditManager.GetColumnEditor("GridColumn87") as GridTextBoxColumnEditor).TextBoxControl;
+                TxtBox = (item.EditManager.GetColumnEditor("GridColumn87") as GridTextBoxColumnEditor).TextBoxControl;
                 TxtBox.Width = 58;
                 zentatro.Mask.SetMask(TxtBox, "9999999999", 10, true);
                 TxtBox.Attributes.Add("onblur", "OnMaskBlur();");
                 TxtBox.Attributes.Add("isGrid", "true");
                 ApplyMasks(TxtBox);
 
-                TxtBox = (Items.EditManager.GetColumnEditor("GridColumn89") as GridTextBoxColumnEditor).TextBoxControl;
+                TxtBox = (item.EditManager.GetColumnEditor("GridColumn89") as GridTextBoxColumnEditor).TextBoxControl;
                 TxtBox.Width = 58;
                 zentatro.Mask.SetMask(TxtBox, "9999999999", 10, true);
                 TxtBox.Attributes.Add("onblur", "OnMaskBlur();");
                 TxtBox.Attributes.Add("isGrid", "true");
                 ApplyMasks(TxtBox);
 
-                RadDatePicker DateControl = (Items.EditManager.GetColumnEditor("GridColumn86") as GridDateTimeColumnEditor).PickerControl;
+                RadDatePicker DateControl = (item.EditManager.GetColumnEditor("GridColumn86") as GridDateTimeColumnEditor).PickerControl;
                 DateControl.Width = 78;
                 zentatro.Mask.SetMask(DateControl.DateInput, "dd/MM/yyyy HH:mm:ss", 19, false);
                 DateControl.DateInput.Attributes.Add("onblur", "OnMaskBlur();");
                 DateControl.DateInput.Attributes.Add("isGrid", "true");
                 ApplyMasks(DateControl.DateInput);
 
-                TxtBox = (Items.EditManager.GetColumnEditor("GridColumn69") as GridTextBoxColumnEditor).TextBoxControl;
+                TxtBox = (item.EditManager.GetColumnEditor("GridColumn69") as GridTextBoxColumnEditor).TextBoxControl;
                 TxtBox.Width = 58;
                 zentatro.Mask.SetMask(TxtBox, "9999999999", 10, true);
                 TxtBox.Attributes.Add("onblur", "OnMaskBlur();");
                 TxtBox.Attributes.Add("isGrid", "true");
                 ApplyMasks(TxtBox);
 
-                TxtBox = (Items.EditManager.GetColumnEditor("GridColumn80") as GridTextBoxColumnEditor).TextBoxControl;
+                TxtBox = (item.EditManager.GetColumnEditor("GridColumn80") as GridTextBoxColumnEditor).TextBoxControl;
                 TxtBox.Width = 58;
 
-                TxtBox = (Items.EditManager.GetColumnEditor("GridColumn72") as GridTextBoxColumnEditor).TextBoxControl;
+                TxtBox = (item.EditManager.GetColumnEditor("GridColumn72") as GridTextBoxColumnEditor).TextBoxControl;
                 TxtBox.Width = 58;
                 zentatro.Mask.SetMask(TxtBox, "(99) 99999-9999", 15, false);
                 TxtBox.Attributes.Add("onblur", "OnMaskBlur();");

@@ -787,8 +787,8 @@ namespace zentatro.DataPages
      protected void ___Grid1_GridColumn3_ComboBox_OnItemsRequested(object sender, RadComboBoxItemsRequestedEventArgs e)
      {
         KeyValuePair <string, object> param = ((IDictionary<string, object>)e.Context).Where(c => c.Key == "AllowFilter").FirstOrDefault();
-        Boolean strfilter = false;
-          if (param.Value != null) strfilter = Convert.ToBoolean(param.Value);
+        Boolean allowFilter = false;
+          if (param.Value != null) allowFilter = Convert.ToBoolean(param.Value);
         param = ((IDictionary<string, object>)e.Context).Where(c => c.Key == "IsRefresh").FirstOrDefault();
         Boolean isRefresh = false;
           if (param.Value != null) isRefresh= Convert.ToBoolean(param.Value);
@@ -796,13 +796,13 @@ namespace zentatro.DataPages
         RadComboBoxItem item = new RadComboBoxItem("Todos");
         item.Font.Bold = true;
         if (((RadComboBox)sender).ID.EndsWith("Filter")) ((RadComboBox)sender).Items.Add(item);
-        e.EndOfItems = PageProvider.FillGrid1_GridColumn3_ComboBox((RadComboBox)sender, e.NumberOfItems, e.Text, strfilter);
+        e.EndOfItems = PageProvider.FillGrid1_GridColumn3_ComboBox((RadComboBox)sender, e.NumberOfItems, e.Text, allowFilter);
       }
      protected void ___Grid1_GridColumn8_ComboBox_OnItemsRequested(object sender, RadComboBoxItemsRequestedEventArgs e)
      {
         KeyValuePair <string, object> param = ((IDictionary<string, object>)e.Context).Where(c => c.Key == "AllowFilter").FirstOrDefault();
-        Boolean strfilter = false;
-          if (param.Value != null) strfilter = Convert.ToBoolean(param.Value);
+        Boolean allowFilter = false;
+          if (param.Value != null) allowFilter = Convert.ToBoolean(param.Value);
         param = ((IDictionary<string, object>)e.Context).Where(c => c.Key == "IsRefresh").FirstOrDefault();
         Boolean isRefresh = false;
           if (param.Value != null) isRefresh= Convert.ToBoolean(param.Value);
@@ -810,7 +810,7 @@ namespace zentatro.DataPages
         RadComboBoxItem item = new RadComboBoxItem("Todos");
         item.Font.Bold = true;
         if (((RadComboBox)sender).ID.EndsWith("Filter")) ((RadComboBox)sender).Items.Add(item);
-        e.EndOfItems = PageProvider.FillGrid1_GridColumn8_ComboBox((RadComboBox)sender, e.NumberOfItems, e.Text, strfilter);
+        e.EndOfItems = PageProvider.FillGrid1_GridColumn8_ComboBox((RadComboBox)sender, e.NumberOfItems, e.Text, allowFilter);
       }
      }
  } // END NAMESPACE

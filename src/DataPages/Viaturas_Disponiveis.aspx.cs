@@ -168,20 +168,20 @@ namespace zentatro.DataPages
                     break;
                 case ListItemType.Item:
                     if (dataRowItem!= null) {
-                        RadLabel radLabel = e.Item.FindControl("Label3") as RadLabel;
-                        radLabel.Text = dataRowItem["VIA_ID"].ToString(); radLabel.Text = radLabel.Text.Replace("<", "&lt;").Replace(">", "&gt;");
-                        radLabel.Text = Mask.ApplyMask(radLabel.Text, "9999999999", "NUMBER");
-                        RadLabel radLabel2 = e.Item.FindControl("Label9") as RadLabel;
-                        radLabel2.Text = dataRowItem["VIA_VIATURA"].ToString(); radLabel2.Text = radLabel2.Text.Replace("<", "&lt;").Replace(">", "&gt;");
+                        RadLabel Label3 = e.Item.FindControl("Label3") as RadLabel;
+                        Label3.Text = dataRowItem["VIA_ID"].ToString(); Label3.Text = Label3.Text.Replace("<", "&lt;").Replace(">", "&gt;");
+                        Label3.Text = Mask.ApplyMask(Label3.Text, "9999999999", "NUMBER");
+                        RadLabel Label9 = e.Item.FindControl("Label9") as RadLabel;
+                        Label9.Text = dataRowItem["VIA_VIATURA"].ToString(); Label9.Text = Label9.Text.Replace("<", "&lt;").Replace(">", "&gt;");
                     }
                     break;
                 case ListItemType.AlternatingItem:
                     if (dataRowItem!= null) {
-                        RadLabel radLabel3 = e.Item.FindControl("Label4") as RadLabel;
-                        radLabel3.Text = dataRowItem["VIA_ID"].ToString(); radLabel3.Text = radLabel3.Text.Replace("<", "&lt;").Replace(">", "&gt;");
-                        radLabel3.Text = Mask.ApplyMask(radLabel3.Text, "9999999999", "NUMBER");
-                        RadLabel radLabel4 = e.Item.FindControl("Label10") as RadLabel;
-                        radLabel4.Text = dataRowItem["VIA_VIATURA"].ToString(); radLabel4.Text = radLabel4.Text.Replace("<", "&lt;").Replace(">", "&gt;");
+                        RadLabel Label4 = e.Item.FindControl("Label4") as RadLabel;
+                        Label4.Text = dataRowItem["VIA_ID"].ToString(); Label4.Text = Label4.Text.Replace("<", "&lt;").Replace(">", "&gt;");
+                        Label4.Text = Mask.ApplyMask(Label4.Text, "9999999999", "NUMBER");
+                        RadLabel Label10 = e.Item.FindControl("Label10") as RadLabel;
+                        Label10.Text = dataRowItem["VIA_VIATURA"].ToString(); Label10.Text = Label10.Text.Replace("<", "&lt;").Replace(">", "&gt;");
                     }
                     break;
             }

@@ -4,9 +4,9 @@ namespace zentatro.DataProviders
     {
         public Apreensoes_ListagemPageProvider(IGeneralDataProvider Page) : base(Page)
         {
-            Apreens_es_Listagem_Grid1Provider = new GeneralGridProvider(new GeneralDataProvider(Page.DatabaseName, "tb_apreensoes"));
+            Apreensoes_Listagem_Grid1Provider = new GeneralGridProvider(new GeneralDataProvider(Page.DatabaseName, "tb_apreensoes"));
         }
 
-        public GeneralGridProvider Apreens_es_Listagem_Grid1Provider { get; private set; }
+        public GeneralGridProvider Apreensoes_Listagem_Grid1Provider { get; private set; }
     }
 }
