@@ -185,8 +185,11 @@ namespace zentatro
         protected override void OnLoad(EventArgs e)
         {
             if (!IsPostBack && PageInsert) ExecuteLocalCommandRequest("Insert", "", new string[0]);
-            else if (!IsPostBack) PageShow(FormPositioningEnum.First);
-            if (!IsPostBack && !PageInsert && OpenInEditMode) ExecuteLocalCommandRequest("Edit", "", new string[0]);
+            else if (!IsPostBack)
+            {
+                PageShow(FormPositioningEnum.First);
+                if (OpenInEditMode) ExecuteLocalCommandRequest("Edit", "", new string[0]);
+            }
             DefineStartScripts();
             base.OnLoad(e);
             UpdateItemFromControl(DataProvider.Item);
